@@ -381,6 +381,7 @@ namespace service.Forms
 
 		private void _btnOpenInvoice_Click(object sender, EventArgs e)
 		{
+			Log(NR330.OpenInvoice(_txtName1.Text, _txtName2.Text, _txtaddress1.Text, _txtaddress2.Text));
 		}
 
 		private void _btnCloseInvoice_Click(object sender, EventArgs e)
@@ -392,6 +393,7 @@ namespace service.Forms
 
 		private void _btnOpenStornoReceipt_Click(object sender, EventArgs e)
 		{
+			Log(NR330.OpenStornoReceipt(_txtOriginalDate.Text, _txtOriginalData.Text));
 		}
 
 		private void _btnEmptiesReceipt_Click(object sender, EventArgs e)
@@ -480,6 +482,7 @@ namespace service.Forms
 
 		private void _btnOpenReturnReceipt_Click(object sender, EventArgs e)
 		{
+			Log(NR330.OpenReturnReceipt(_txtOriginalDate.Text, _txtOriginalData.Text));
 		}
 
 		private void _btnCloseStornoReceipt_Click(object sender, EventArgs e)
@@ -672,9 +675,10 @@ namespace service.Forms
 		{
 			APszamprogramozas aPszamprogramozas = new APszamprogramozas();
 			aPszamprogramozas.ShowDialog();
-			// Unlike the other dialogs, this result is logged whatever the DialogResult. asdasd
-			// may therefore be read after a cancel.
-			Log(aPszamprogramozas.asdasd);
+			if (aPszamprogramozas.DialogResult == DialogResult.OK)
+			{
+				Log(aPszamprogramozas.asdasd);
+			}
 		}
 	}
 }
