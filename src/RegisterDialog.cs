@@ -10,12 +10,13 @@ namespace service.Forms
 	public class RegisterDialog : Form
 	{
 		public Tuple<int, string> asdasd;
-		private readonly FlowLayoutPanel fields = new FlowLayoutPanel { Dock = DockStyle.Fill, FlowDirection = FlowDirection.TopDown };
+		private readonly FlowLayoutPanel fields = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown };
 
 		protected RegisterDialog(string text)
 		{
 			Text = text;
 			AutoSize = true;
+			AutoSizeMode = AutoSizeMode.GrowAndShrink;
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			StartPosition = FormStartPosition.CenterParent;
 			Controls.Add(fields);

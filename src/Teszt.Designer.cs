@@ -10,7 +10,6 @@ namespace service.Forms
 
 		private void InitializeComponent()
 		{
-			components = new System.ComponentModel.Container();
 			menuStrip1 = new MenuStrip();
 			autoTesztToolStripMenuItem = AddMenuItem(menuStrip1.Items, "AutoTeszt", autoTesztToolStripMenuItem_Click);
 			speciálisFunkciókToolStripMenuItem = AddMenuItem(menuStrip1.Items, "Speciális funkciók", null);
@@ -104,14 +103,14 @@ namespace service.Forms
 
 			groupBox1 = Group("Nap és pénzmozgás");
 			textBox3 = AddTextBox(groupBox1, "Pénztáros:");
-			button19 = AddButton(groupBox1, "Napnyitás", _btnNapnyitas_Click);
 			textBox11 = AddTextBox(groupBox1, "Pénzeszköz típusa:");
 			textBox1 = AddTextBox(groupBox1, "Összeg:");
+			button19 = AddButton(groupBox1, "Napnyitás", _btnNapnyitas_Click);
 			_btnPenzBe = AddButton(groupBox1, "Pénz be", _btnPenzBe_Click);
 			_btnPenzKi = AddButton(groupBox1, "Pénz ki", _btnPenzKi_Click);
 
 			lbFolyamat = new Label { Dock = DockStyle.Bottom, AutoSize = true };
-			richTextBox1 = new RichTextBox { Dock = DockStyle.Bottom, Height = 180, ReadOnly = true };
+			richTextBox1 = new RichTextBox { Dock = DockStyle.Bottom, Height = 150, ReadOnly = true };
 			Controls.Add(groups);
 			Controls.Add(lbFolyamat);
 			Controls.Add(richTextBox1);
@@ -149,7 +148,7 @@ namespace service.Forms
 		private static TextBox AddTextBox(GroupBox group, string label)
 		{
 			Add(group, new Label { Text = label, AutoSize = true, Anchor = AnchorStyles.Left });
-			return Add(group, new TextBox { Width = 150 });
+			return Add(group, new TextBox());
 		}
 
 		private static Button AddButton(GroupBox group, string text, EventHandler click)

@@ -405,10 +405,15 @@ namespace service
 			return Ok;
 		}
 
+		private static string YesNo(bool setting)
+		{
+			return setting ? "igen" : "nem";
+		}
+
 		public static int PrintHwSwData()
 		{
-			Print("AP szám: " + apNumber + "\nGyakorló üzemmód: " + practice + "\nEuro üzemmód: " + euro
-				+ "\nÁFA átállás engedélyezve: " + vatChange + "\nFW csere engedélyezve: " + fwUpdate);
+			Print("AP szám: " + apNumber + "\nGyakorló üzemmód: " + YesNo(practice) + "\nEuro üzemmód: " + YesNo(euro)
+				+ "\nÁFA átállás engedélyezve: " + YesNo(vatChange) + "\nFW csere engedélyezve: " + YesNo(fwUpdate));
 			return Ok;
 		}
 	}

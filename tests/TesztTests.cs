@@ -216,7 +216,7 @@ namespace service.Tests
 				"euroÜzemmódToolStripMenuItem", "fWCsereEngedélyezésToolStripMenuItem", "eCRInformációkNyomtatásaToolStripMenuItem");
 			Assert.Equal(new[] { "OpenReceipt: OK", "Unblock: OK", "OpenReceipt: OK", "Breaking: OK", "EnableVATchange: OK", "SwitchToEuro: OK",
 				"EnableEcrFwUpdate: OK", "PrintHwSwData: OK" }, Log());
-			Assert.Contains("Euro üzemmód: True\nÁFA átállás engedélyezve: True\nFW csere engedélyezve: True", printed.ToString());
+			Assert.Contains("Euro üzemmód: igen\nÁFA átállás engedélyezve: igen\nFW csere engedélyezve: igen", printed.ToString());
 		}
 
 		[Fact]
@@ -255,7 +255,7 @@ namespace service.Tests
 			Click("_btnBreaking", "eCRInformációkNyomtatásaToolStripMenuItem");
 			Assert.Equal(new[] { "SetPracticeMode: OK", "ServiceActivity: Hiányzó azonosító", "ServiceActivity: OK", "SetApNumber: Hibás AP szám",
 				"SetApNumber: OK", "OpenReceipt: OK", "SetPracticeMode: Már van nyitott bizonylat", "Breaking: OK", "PrintHwSwData: OK" }, Log());
-			Assert.Contains("AP szám: A12345678\nGyakorló üzemmód: True", printed.ToString());
+			Assert.Contains("AP szám: A12345678\nGyakorló üzemmód: igen", printed.ToString());
 		}
 
 		[Fact]
