@@ -102,8 +102,9 @@ namespace service
 		private static int Sell(string name, string tariff, string quantity, string unit, string unitPrice, string grossValue)
 		{
 			decimal q, p, value;
-			if (FiscalDocument() != Ok)
-				return FiscalDocument();
+			int state = FiscalDocument();
+			if (state != Ok)
+				return state;
 			if (!Number(quantity, out q) || !Number(unitPrice, out p) || !Number(grossValue, out value))
 				return BadNumber;
 			if (Math.Round(q * p) != value)
@@ -117,8 +118,9 @@ namespace service
 		private static int Adjust(int sign, string name, bool percentage, bool subtotal, string value, StringBuilder amountText)
 		{
 			decimal v;
-			if (FiscalDocument() != Ok)
-				return FiscalDocument();
+			int state = FiscalDocument();
+			if (state != Ok)
+				return state;
 			if (!Number(value, out v))
 				return BadNumber;
 			if (!subtotal && lastItem == null)
@@ -195,8 +197,9 @@ namespace service
 
 		public static int GetSubtotal(StringBuilder subtotal)
 		{
-			if (FiscalDocument() != Ok)
-				return FiscalDocument();
+			int state = FiscalDocument();
+			if (state != Ok)
+				return state;
 			subtotal.Append(total.ToString(hungarian));
 			Print("RÉSZÖSSZEG " + subtotal);
 			return Ok;
@@ -215,8 +218,9 @@ namespace service
 		public static int CloseItems(string subtotal)
 		{
 			decimal value;
-			if (FiscalDocument() != Ok)
-				return FiscalDocument();
+			int state = FiscalDocument();
+			if (state != Ok)
+				return state;
 			if (!Number(subtotal, out value))
 				return BadNumber;
 			if (value != total)
@@ -233,8 +237,9 @@ namespace service
 		public static int Pay(string amount, int payType, int mode, StringBuilder change, StringBuilder remaining)
 		{
 			decimal a = Math.Max(0, total - paid);
-			if (FiscalDocument() != Ok)
-				return FiscalDocument();
+			int state = FiscalDocument();
+			if (state != Ok)
+				return state;
 			if (!itemsClosed)
 				return ItemsNotClosed;
 			if (mode != 255 && !Number(amount, out a))
