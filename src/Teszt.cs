@@ -318,9 +318,8 @@ namespace service.Forms
 			catch
 			{
 				MessageBox.Show(Languages.GetString("Main_Mess_QuantityNotValid"), Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return;
 			}
-			// This runs even when the quantity check above failed. In that case the same parse
-			// fails again and a second error box follows.
 			try
 			{
 				// Gross value is quantity times unit price, rounded to decs places. For example
@@ -331,9 +330,8 @@ namespace service.Forms
 			catch
 			{
 				MessageBox.Show(Languages.GetString("Main_Mess_QuantityUnitpriceNotValid"), Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return;
 			}
-			// The item is sent even after a parse error, using whatever text the fields hold at
-			// that point, including a stale gross value.
 			Log(NR330.SellItem(_txtDesc.Text, _txtTariff.Text, _txtAfaAlcsoport.Text, _txtQuantity.Text, _txtQUnit.Text, _txtUnitPrice.Text, _txtBValue.Text));
 		}
 
@@ -424,6 +422,7 @@ namespace service.Forms
 			catch
 			{
 				MessageBox.Show(Languages.GetString("Main_Mess_QuantityNotValid"), Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return;
 			}
 			try
 			{
@@ -432,6 +431,7 @@ namespace service.Forms
 			catch
 			{
 				MessageBox.Show(Languages.GetString("Main_Mess_QuantityUnitpriceNotValid"), Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				return;
 			}
 			// Type 0 sends the code as a department, and 1 sends it as a PLU when that radio
 			// button is checked.
@@ -603,6 +603,7 @@ namespace service.Forms
 			{
 				Log(usbrementes.asdasd);
 			}
+			usbrementes.Dispose();
 		}
 
 		private void aEENaplófájlokMentésStátuszToolStripMenuItem_Click(object sender, EventArgs e)
@@ -649,6 +650,7 @@ namespace service.Forms
 			{
 				Log(gyakorlomod.asdasd);
 			}
+			gyakorlomod.Dispose();
 		}
 
 		private void szervizTevékenységToolStripMenuItem_Click(object sender, EventArgs e)
@@ -659,6 +661,7 @@ namespace service.Forms
 			{
 				Log(szervizesTevekenyseg.asdasd);
 			}
+			szervizesTevekenyseg.Dispose();
 		}
 
 		private void alaphelyzetbeÁllitásToolStripMenuItem_Click(object sender, EventArgs e)
@@ -679,6 +682,7 @@ namespace service.Forms
 			{
 				Log(aPszamprogramozas.asdasd);
 			}
+			aPszamprogramozas.Dispose();
 		}
 	}
 }

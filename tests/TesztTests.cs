@@ -77,6 +77,25 @@ namespace service.Tests
 			timer.Start();
 		}
 
+		/// <summary>Clicks, closes every message box that opens meanwhile, as a person does, and counts them.</summary>
+		private int ClickClosingBoxes(params string[] names)
+		{
+			int boxes = 0;
+			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (sender, e) =>
+			{
+				Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && form.Visible);
+				if (modal == null)
+					return;
+				boxes++;
+				modal.Close();
+			};
+			timer.Start();
+			Click(names);
+			timer.Stop();
+			return boxes;
+		}
+
 		/// <summary>Opens a dialog from its menu item, fills its text boxes in order, checks its check box and clicks OK or Cancel.</summary>
 		private void Dialog(string menuItem, bool ok, params string[] texts)
 		{
@@ -132,6 +151,8 @@ namespace service.Tests
 		[Fact]
 		public void ReceiptStepsOutOfOrderOrWithWrongSumsAreRefused()
 		{
+			FillItem("két", "10");
+			Assert.Equal(2, ClickClosingBoxes("SellItem", "_returnGoods"));
 			FillItem("-2", "10");
 			Click("SellItem", "_btnOpenReceipt", "_btnOpenReceipt", "SellItem");
 			Assert.Equal("2", Field<TextBox>("_txtQuantity").Text);
