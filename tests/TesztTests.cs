@@ -62,13 +62,18 @@ namespace service.Tests
 			return Field<RichTextBox>("richTextBox1").Lines.Where(line => line != "").ToArray();
 		}
 
+		private static Form OpenModal()
+		{
+			return Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && form.Visible);
+		}
+
 		/// <summary>Does what a person does with the next modal window once it is open.</summary>
 		private static void OnModal(Action<Form> act)
 		{
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 			timer.Tick += (sender, e) =>
 			{
-				Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && form.Visible);
+				Form modal = OpenModal();
 				if (modal == null)
 					return;
 				timer.Stop();
@@ -84,7 +89,7 @@ namespace service.Tests
 			System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
 			timer.Tick += (sender, e) =>
 			{
-				Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && form.Visible);
+				Form modal = OpenModal();
 				if (modal == null)
 					return;
 				boxes++;
