@@ -5,11 +5,11 @@ namespace service.Forms
 {
 	/// <summary>
 	/// The frame of the dialogs that send one register command: labelled fields, OK sends the command
-	/// and keeps its answer in asdasd, Cancel sends nothing.
+	/// and keeps its answer in Result, Cancel sends nothing.
 	/// </summary>
 	public class RegisterDialog : Form
 	{
-		public Tuple<int, string> asdasd;
+		public Tuple<int, string> Result;
 		private readonly FlowLayoutPanel fields = new FlowLayoutPanel { AutoSize = true, FlowDirection = FlowDirection.TopDown };
 
 		protected RegisterDialog(string text)
@@ -41,7 +41,7 @@ namespace service.Forms
 			Button ok = Add(new Button { Text = "OK" });
 			ok.Click += (sender, e) =>
 			{
-				asdasd = send();
+				Result = send();
 				DialogResult = DialogResult.OK;
 			};
 			AcceptButton = ok;

@@ -601,7 +601,7 @@ namespace service.Forms
 			// Only an OK result is logged. Cancelling the dialog leaves the log unchanged.
 			if (usbrementes.DialogResult == DialogResult.OK)
 			{
-				Log(usbrementes.asdasd);
+				Log(usbrementes.Result);
 			}
 			usbrementes.Dispose();
 		}
@@ -648,7 +648,7 @@ namespace service.Forms
 			gyakorlomod.ShowDialog();
 			if (gyakorlomod.DialogResult == DialogResult.OK)
 			{
-				Log(gyakorlomod.asdasd);
+				Log(gyakorlomod.Result);
 			}
 			gyakorlomod.Dispose();
 		}
@@ -659,7 +659,7 @@ namespace service.Forms
 			szervizesTevekenyseg.ShowDialog();
 			if (szervizesTevekenyseg.DialogResult == DialogResult.OK)
 			{
-				Log(szervizesTevekenyseg.asdasd);
+				Log(szervizesTevekenyseg.Result);
 			}
 			szervizesTevekenyseg.Dispose();
 		}
@@ -680,7 +680,7 @@ namespace service.Forms
 			aPszamprogramozas.ShowDialog();
 			if (aPszamprogramozas.DialogResult == DialogResult.OK)
 			{
-				Log(aPszamprogramozas.asdasd);
+				Log(aPszamprogramozas.Result);
 			}
 			aPszamprogramozas.Dispose();
 		}
