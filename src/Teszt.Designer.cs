@@ -85,8 +85,8 @@ namespace service.Forms
 			_btnCloseReceipt = AddButton(gBCloseReceipt, "Nyugta", _btnCloseReceipt_Click);
 			_btnCloseInvoice = AddButton(gBCloseReceipt, "Számla", _btnCloseInvoice_Click);
 			_btnCloseStornoReceipt = AddButton(gBCloseReceipt, "Sztornó nyugta", _btnCloseStornoReceipt_Click);
-			_btnCloseReturnReceipt = AddButton(gBCloseReceipt, "Visszáru nyugta", button3_Click);
-			_btnCloseEmptiesReceipt = AddButton(gBCloseReceipt, "Göngyöleg nyugta", button4_Click);
+			_btnCloseReturnReceipt = AddButton(gBCloseReceipt, "Visszáru nyugta", _btnCloseReturnReceipt_Click);
+			_btnCloseEmptiesReceipt = AddButton(gBCloseReceipt, "Göngyöleg nyugta", _btnCloseEmptiesReceipt_Click);
 			button10 = AddButton(gBCloseReceipt, "Nem fiskális bizonylat", button10_Click);
 			_btnBreaking = AddButton(gBCloseReceipt, "Megszakítás", _btnBreaking_Click);
 

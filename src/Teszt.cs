@@ -490,18 +490,18 @@ namespace service.Forms
 			StringBuilder stringBuilder = new StringBuilder(100);
 			StringBuilder stringBuilder2 = new StringBuilder(100);
 			// _txtReason supplies the reason for the storno close. The closing for return receipts
-			// in button3_Click uses the same field.
+			// in _btnCloseReturnReceipt_Click uses the same field.
 			Log(NR330.CloseStornoReceipt(_txtReason.Text, stringBuilder, stringBuilder2));
 		}
 
-		private void button3_Click(object sender, EventArgs e)
+		private void _btnCloseReturnReceipt_Click(object sender, EventArgs e)
 		{
 			StringBuilder stringBuilder = new StringBuilder(100);
 			StringBuilder stringBuilder2 = new StringBuilder(100);
 			Log(NR330.CloseReturnReceipt(_txtReason.Text, stringBuilder, stringBuilder2));
 		}
 
-		private void button4_Click(object sender, EventArgs e)
+		private void _btnCloseEmptiesReceipt_Click(object sender, EventArgs e)
 		{
 			StringBuilder stringBuilder = new StringBuilder(100);
 			StringBuilder stringBuilder2 = new StringBuilder(100);
