@@ -299,20 +299,20 @@ namespace service.Forms
 				// Commas are substituted for dots before parsing, so the quantity is read with a
 				// comma as decimal separator. Under a culture that uses a dot, a dot would turn
 				// into a group separator instead.
-				decimal num = decimal.Parse(_txtQuantity.Text.Replace('.', ','));
+				decimal quantity = decimal.Parse(_txtQuantity.Text.Replace('.', ','));
 				// checkBox1 fixes the sign of the quantity. When checked the quantity is made
 				// negative, otherwise positive, and the corrected text is written back so the
 				// device gets the signed value.
 				if (checkBox1.Checked)
 				{
-					if (num > 0m)
+					if (quantity > 0m)
 					{
-						_txtQuantity.Text = decimal.Negate(num).ToString();
+						_txtQuantity.Text = decimal.Negate(quantity).ToString();
 					}
 				}
-				else if (num < 0m)
+				else if (quantity < 0m)
 				{
-					_txtQuantity.Text = decimal.Negate(num).ToString();
+					_txtQuantity.Text = decimal.Negate(quantity).ToString();
 				}
 			}
 			catch
@@ -339,9 +339,9 @@ namespace service.Forms
 		{
 			// The device writes the subtotal into this buffer. 100 is the capacity passed to the
 			// call.
-			StringBuilder stringBuilder = new StringBuilder(100);
-			Log(NR330.GetSubtotal(stringBuilder));
-			_txtSubtotal.Text = stringBuilder.ToString();
+			StringBuilder subtotal = new StringBuilder(100);
+			Log(NR330.GetSubtotal(subtotal));
+			_txtSubtotal.Text = subtotal.ToString();
 		}
 
 		private void _bntCloseItems_Click(object sender, EventArgs e)
@@ -355,17 +355,17 @@ namespace service.Forms
 		{
 			// The payment type must be an integer. Otherwise nothing is sent to the device.
 			int payType;
-			if (!int.TryParse(textBoxPaymentType.Text.ToString(), out payType))
+			if (!int.TryParse(textBoxPaymentType.Text, out payType))
 			{
 				MessageBox.Show(Languages.GetString("Main_Mess_PaymentNotValid"), Languages.GetString("Mess_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
 			StringBuilder stringBuilder = new StringBuilder(100);
-			StringBuilder stringBuilder2 = new StringBuilder(100);
+			StringBuilder remaining = new StringBuilder(100);
 			// The third argument is 0 here. The second buffer receives the remaining amount shown
 			// to the operator, and the first buffer is not read.
-			Log(NR330.Pay(_txtOsszeg.Text, payType, 0, stringBuilder, stringBuilder2));
-			_txtMegfennmarado.Text = stringBuilder2.ToString();
+			Log(NR330.Pay(_txtOsszeg.Text, payType, 0, stringBuilder, remaining));
+			_txtMegfennmarado.Text = remaining.ToString();
 		}
 
 		private void _btnCloseReceipt_Click(object sender, EventArgs e)
@@ -403,20 +403,20 @@ namespace service.Forms
 		{
 			// This repeats the sign and gross-value logic of SellItem_Click, but the item is sent
 			// through SellDept with a code.
-			decimal num;
+			decimal quantity;
 			try
 			{
-				num = decimal.Parse(_txtQuantity.Text.Replace('.', ','));
+				quantity = decimal.Parse(_txtQuantity.Text.Replace('.', ','));
 				if (checkBox1.Checked)
 				{
-					if (num > 0m)
+					if (quantity > 0m)
 					{
-						_txtQuantity.Text = decimal.Negate(num).ToString();
+						_txtQuantity.Text = decimal.Negate(quantity).ToString();
 					}
 				}
-				else if (num < 0m)
+				else if (quantity < 0m)
 				{
-					_txtQuantity.Text = decimal.Negate(num).ToString();
+					_txtQuantity.Text = decimal.Negate(quantity).ToString();
 				}
 			}
 			catch
@@ -554,11 +554,11 @@ namespace service.Forms
 				return;
 			}
 			StringBuilder stringBuilder = new StringBuilder(100);
-			StringBuilder stringBuilder2 = new StringBuilder(100);
+			StringBuilder remaining = new StringBuilder(100);
 			// This is the same call as _btnPay_Click, but with the amount "0" and 255 as the third
 			// argument in place of 0. The remaining amount still goes to _txtMegfennmarado.
-			Log(NR330.Pay("0", payType, 255, stringBuilder, stringBuilder2));
-			_txtMegfennmarado.Text = stringBuilder2.ToString();
+			Log(NR330.Pay("0", payType, 255, stringBuilder, remaining));
+			_txtMegfennmarado.Text = remaining.ToString();
 		}
 
 		private void button9_Click(object sender, EventArgs e)
